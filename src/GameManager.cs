@@ -32,7 +32,8 @@ public class GameManager : MonoBehaviour
 		/// <summary>
 		/// Only GamePlay lets the circle spin and the stacks move; None stops them.
 		/// </summary>
-		GamePlay}
+		GamePlay,
+		Home}
 
 	;
 
