@@ -97,7 +97,6 @@ namespace UnityEngine
 
 	public class TextMesh : Component
 	{
-		public string text;
 	}
 
 	public class AudioSource : Behaviour
