@@ -15,7 +15,7 @@ public class ButtonGenerationScript : MonoBehaviour {
 	public   GameObject  levelButton;
 	public   GameObject  parentPanel;
 	public   Sprite      levelLockSprite;
-	public   static      bool once = false;
+	public   bool        once = false;
 
 	public static   ButtonGenerationScript instance;
 
@@ -32,8 +32,8 @@ public class ButtonGenerationScript : MonoBehaviour {
 		// orientation.
 		transform.eulerAngles = Vector3.zero;
 
-		// once is static, so only the first enable builds buttons. Later enables just refresh
-		// locks on myLevels, which must already hold totalLevels entries.
+		// Only this instance's first enable builds buttons. Later enables just refresh locks on
+		// myLevels, which then holds totalLevels entries.
 		if(!once)
 		{
 			once = true;

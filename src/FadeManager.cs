@@ -28,9 +28,8 @@ public class FadeManager : MonoBehaviour
 	{
 		float count = 0;
 		while (count < 1.0f) {
-			// Steps by fixedDeltaTime per frame, so the fade length follows frame rate rather than
-			// fadInOrOutTime.
-			count += Time.fixedDeltaTime / fadInOrOutTime;
+			// Steps by the frame's time, so each half of the fade takes fadInOrOutTime.
+			count += Time.deltaTime / fadInOrOutTime;
 			imageBlack.color = new Color (0, 0, 0, count);
 			yield return null;
 		}
@@ -41,7 +40,7 @@ public class FadeManager : MonoBehaviour
 		}
 		count = 0;
 		while (count < 1.0f) {
-			count += Time.fixedDeltaTime / fadInOrOutTime;
+			count += Time.deltaTime / fadInOrOutTime;
 			imageBlack.color = new Color (0, 0, 0, 1 - count);
 			yield return null;
 		}

@@ -42,8 +42,9 @@ public class SwipeLevelsScript : MonoBehaviour {
 				break;
 
 			case TouchPhase.Stationary:
-				// A finger that rests restarts the distance measure from where it stopped.
+				// A finger that rests restarts the distance and time measures from where it stopped.
 				startPos = touch.position;
+				startTime = Time.time;
 				break;
 
 			case TouchPhase.Moved:

@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -43,6 +45,23 @@ public class RuleTests
 	{
 		string output = Game.Run (PlayLevelOne + "tap\nwait 0.5\ntap\nwait 0.5\ntap\nwait 3\nclick Back\nwait 1.5\nclick Play\nwait 1\nshow Buttons\n");
 		Assert.Equal (2, OpenLevels (output.Substring (output.LastIndexOf ("Buttons ("))));
+	}
+
+	[Fact]
+	public void RingOfAReloadedSceneBuildsItsOwnButtons ()
+	{
+		LevelLockManager.instance = new GameObject ("LevelLockManager").AddComponent<LevelLockManager> ();
+		GameObject levelButton = new GameObject ("LevelButton", typeof(RectTransform), typeof(Button));
+		new GameObject ("Number", typeof(Text)).transform.SetParent (levelButton.transform);
+		new GameObject ("Lock").transform.SetParent (levelButton.transform);
+		// Each scene load brings a new ring, enabled by the engine.
+		for (int load = 0; load < 2; load++) {
+			ButtonGenerationScript ring = new GameObject ("Ring").AddComponent<ButtonGenerationScript> ();
+			ring.levelButton = levelButton;
+			ring.parentPanel = new GameObject ("Buttons");
+			typeof(ButtonGenerationScript).GetMethod ("OnEnable", BindingFlags.NonPublic | BindingFlags.Instance).Invoke (ring, null);
+			Assert.Equal (10, ring.parentPanel.transform.childCount);
+		}
 	}
 
 	[Fact]
