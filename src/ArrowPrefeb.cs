@@ -60,8 +60,8 @@ public class ArrowPrefeb : MonoBehaviour
             RotatorEffect.Instance.ApplyEffect(this.gameObject);
             transform.GetChild(0).gameObject.SetActive(false);
             transform.GetChild(1).gameObject.SetActive(false);
-            GameObject blbrk = Instantiate(BallBreak, transform.position, Quaternion.identity) as GameObject;
-            blbrk.SetActive(true);
+            GameObject brokenBall = Instantiate(BallBreak, transform.position, Quaternion.identity) as GameObject;
+            brokenBall.SetActive(true);
             yield return new WaitForSeconds(1.2f);
             yield return new WaitForSeconds(0.5f);
             

@@ -46,26 +46,26 @@ public class ButtonGenerationScript : MonoBehaviour {
 				string str = myLevels[i].name;
 				// Names are "Level - Button N". The prefix is 15 characters, so renaming the
 				// buttons breaks this parse.
-				string subString1 = str.Substring(15 , str.Length - 15);
-				subString1 = subString1.Trim();
-				int levelNumber = int.Parse(subString1);
+				string numberText = str.Substring(15 , str.Length - 15);
+				numberText = numberText.Trim();
+				int levelNumber = int.Parse(numberText);
 
-				ButtonSetup m_buttonSetup = myLevels[i].GetComponent<ButtonSetup>();
+				ButtonSetup buttonSetup = myLevels[i].GetComponent<ButtonSetup>();
 				// A level is open when its number is at most the crossed count, which is never
 				// below 1.
 				if(levelNumber <= LevelLockManager.instance.getNumberOfLevelsCrossed())
 				{
-					m_buttonSetup.myText.SetActive(true);
-					m_buttonSetup.myButton.enabled = true;
+					buttonSetup.myText.SetActive(true);
+					buttonSetup.myButton.enabled = true;
 
-					m_buttonSetup.myLock.SetActive(false);
+					buttonSetup.myLock.SetActive(false);
 				}
 				else
 				{                                  
-					m_buttonSetup.myButton.enabled = false;
+					buttonSetup.myButton.enabled = false;
 
-					m_buttonSetup.myText.SetActive(false);
-					m_buttonSetup.myLock.SetActive(true);                                   
+					buttonSetup.myText.SetActive(false);
+					buttonSetup.myLock.SetActive(true);                                   
 				}	
 			}		
 		}
@@ -86,7 +86,7 @@ public class ButtonGenerationScript : MonoBehaviour {
 			newLevel.name = "Level - Button " +( totalLevels  - i );
 			myLevels.Add(newLevel);
 
-			Button m_button = newLevel.GetComponent<Button>();
+			Button button = newLevel.GetComponent<Button>();
 
 			if(totalLevels - i > LevelLockManager.instance.getNumberOfLevelsCrossed())
 			{
@@ -96,7 +96,7 @@ public class ButtonGenerationScript : MonoBehaviour {
 				levelLock.eulerAngles  =new Vector3( levelLock.eulerAngles.x, levelLock.eulerAngles.y, levelLock.eulerAngles.z + startingAngle);
 
 				newLevel.transform.GetChild(0).gameObject.SetActive(false);
-				m_button.enabled = false;
+				button.enabled = false;
 			}
 			else
 			{

@@ -25,9 +25,9 @@ public class ButtonSetup : MonoBehaviour {
 		string str = gameObject.name;
 		// Relies on the "Level - Button N" naming from ButtonGenerationScript; any other name
 		// makes int.Parse throw.
-		string subString1 = str.Substring(15 , str.Length - 15);
-		subString1 = subString1.Trim();
-		levelNumber = int.Parse(subString1);
+		string numberText = str.Substring(15 , str.Length - 15);
+		numberText = numberText.Trim();
+		levelNumber = int.Parse(numberText);
 
 
 		// Set before StartGame so the chosen level is the one that starts.

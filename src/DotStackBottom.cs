@@ -90,15 +90,15 @@ public class DotStackBottom : MonoBehaviour
 		DotRotator.Instance.rendererRotator.transform.rotation = Quaternion.identity;	
 		// First dart starts at y -1.8, each next one further down by the spacing, e.g. spacing 0.5
 		// gives -1.8, -2.3, -2.8.
-		float val = -1.8f;
+		float pos = -1.8f;
 		for (int i = 0; i < playingDot; i++) {	
 			GameObject obj = PoolManager.Instance.GetPooledObjCircle ("Circle");
-			obj.transform.position = new Vector3 (0, val, 0);
+			obj.transform.position = new Vector3 (0, pos, 0);
 			obj.transform.rotation = Quaternion.identity;
 			obj.SetActive (true);
 			listDotStack.Add (obj);
 			obj.transform.SetParent (this.transform);
-			val -= distance;
+			pos -= distance;
 		}
 		if (GameManager.Instance.ChangeRotationOnTap) {
 			TapDirChangeText.SetActive (true);

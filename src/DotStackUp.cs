@@ -82,16 +82,16 @@ public class DotStackUp : MonoBehaviour
 		DotRotator.Instance.rendererRotator.transform.rotation = Quaternion.identity;
 		// First dart at y 3.5, each next higher by the spacing, e.g. spacing 0.5 gives 3.5, 4,
 		// 4.5.
-		float val = 3.5f;
+		float pos = 3.5f;
 		for (int i = 0; i < playingDot; i++) {	
 			GameObject obj = PoolManager.Instance.GetPooledObjCircle ("Circle");
-			obj.transform.position = new Vector3 (0, val, 0);
+			obj.transform.position = new Vector3 (0, pos, 0);
 			// Rotated 180 degrees so the darts point down toward the circle.
 			obj.transform.eulerAngles = new Vector3 (0, 0, 180);
 			obj.SetActive (true);
 			listDotStack.Add (obj);
 			obj.transform.SetParent (this.transform);
-			val += distance;
+			pos += distance;
 		}
 		if (GameManager.Instance.ChangeRotationOnTap) {
 			TapDirChangeText.SetActive (true);
