@@ -34,8 +34,7 @@ public class ArrowPrefeb : MonoBehaviour
             DotStackRight.Instance.StopAllCoroutines();
             DotStackUp.Instance.StopAllCoroutines();
             DotStackBottom.Instance.StopAllCoroutines();
-            GameObject _ball = other.gameObject;
-            _ball.transform.GetChild(1).gameObject.SetActive(true);
+            other.transform.GetChild(1).gameObject.SetActive(true);
             // Turning off both colliders makes this obstacle react to only one hit.
             circleCollider2D.enabled = false;
             boxCollider2D.enabled = false;

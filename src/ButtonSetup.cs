@@ -15,8 +15,7 @@ public class ButtonSetup : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		instance = this;
-		Button m_button = GetComponent<Button>();
-		m_button.onClick.AddListener(() => { clickMe(); } );
+		GetComponent<Button>().onClick.AddListener(() => { clickMe(); } );
 	}
 
 	public void clickMe()

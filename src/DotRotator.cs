@@ -78,9 +78,8 @@ public class DotRotator : MonoBehaviour
 			} else if (other.gameObject.transform.parent.gameObject == DotStackUpObj) {
 				DotStackUp.Instance.RemoveDot ();
 			}
-			GameObject obj = other.gameObject;
 			// Child index 1 of a dart must exist; it is switched on once the dart sticks.
-			obj.transform.GetChild (1).gameObject.SetActive (true);
+			other.transform.GetChild (1).gameObject.SetActive (true);
 
 			// The right stack keeps its darts in listDotStackOne, unlike the other three.
 			if (DotStackLeft.Instance.listDotStack.Count == 0 

@@ -91,8 +91,8 @@ public class GameManager : MonoBehaviour
 		playingDotRight = LevelManager.Instance.CurrentLevelDetail.playingDotRight;
 		playingDotUp = LevelManager.Instance.CurrentLevelDetail.playingDotUp;
 		playingDotBottom = LevelManager.Instance.CurrentLevelDetail.playingDotBottom;
-		// Cast to int; the rotator expects +1 or -1 here.
-		initialDirection = (int)LevelManager.Instance.CurrentLevelDetail.initialDirection;
+		// The rotator expects +1 or -1 here.
+		initialDirection = LevelManager.Instance.CurrentLevelDetail.initialDirection;
 		isDirectionChange = LevelManager.Instance.CurrentLevelDetail.isDirectionChange;
 		timeAfterDirectionIsChange = LevelManager.Instance.CurrentLevelDetail.timeAfterDirectionIsChange;
 		isRotationalSpeedChange = LevelManager.Instance.CurrentLevelDetail.isRotationalSpeedChange;
