@@ -2,7 +2,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// One test a job of DESIGN.md's list, each typing commands into the player.
+/// One test for each thing the game does, each typing commands into the player.
 /// </summary>
 public class JobTests
 {
